@@ -172,8 +172,7 @@ foreach (T animal in animals)
             foreach (T animal in animals)
             {
                 ListBoxItem item = new ListBoxItem();
-                // The traits set both Tag and Content, so what lands in Tag depends on the type: a
-                // cat gives its id, a mouse gives the Mouse object itself.
+                // The traits set both Tag and Content; Tag gets the animal's id.
                 traits.Apply(item, animal);
                 animalListBox.Items.Add(item);
             }

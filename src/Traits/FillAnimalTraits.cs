@@ -27,9 +27,7 @@ namespace Traits
     {
         public void Apply(ListBoxItem item, Mouse mouse)
         {
-            // Tag holds the whole Mouse, not MouseId, so code reading Tag must handle both an int
-            // and a Mouse.
-            item.Tag = mouse;
+            item.Tag = mouse.MouseId;
             item.Content = String.Format("mouse: {0}", mouse.MouseName);
         }
     }
