@@ -1,0 +1,19 @@
+// What the Silverlight build generates from App.xaml.
+
+namespace StSilverCat
+{
+    public partial class App : System.Windows.Application
+    {
+        private bool _contentLoaded;
+
+        public void InitializeComponent()
+        {
+            if (_contentLoaded)
+            {
+                return;
+            }
+            _contentLoaded = true;
+            System.Windows.Application.LoadComponent(this, new System.Uri("/StSilverCat;component/App.xaml", System.UriKind.Relative));
+        }
+    }
+}
