@@ -26,6 +26,8 @@ static class Program
         Host.Start(app);
         List<UIElement> page = Elements(app.RootVisual).ToList();
         List<Button> buttons = page.OfType<Button>().ToList();
+        TextBox textBox = page.OfType<TextBox>().Single();
+        ListBox listBox = page.OfType<ListBox>().Single();
         string captions = string.Join(", ", buttons.Select(b => b.Content));
         Console.WriteLine("Buttons: " + captions);
 
@@ -40,8 +42,8 @@ static class Program
             }
             Host.Click(button);
             Console.WriteLine("== " + line + " ==");
-            Console.WriteLine(page.OfType<TextBox>().Single().Text);
-            foreach (ListBoxItem item in page.OfType<ListBox>().Single().Items)
+            Console.WriteLine(textBox.Text);
+            foreach (ListBoxItem item in listBox.Items)
                 Console.WriteLine(item.Content + " (Tag " + item.Tag + ")");
         }
         Host.Stop(app);
