@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 
 
-/// <summary>
-/// The type parameter is named Animal here, so inside LambdaRegister that name means the generic
-/// type, not a model class.
-/// </summary>
-delegate int get_id<Animal>(Animal a);
-delegate string get_name<Animal>(Animal a);
+delegate int get_id<T>(T a);
+delegate string get_name<T>(T a);
 
 
 class LambdaRegister
@@ -19,7 +15,7 @@ class LambdaRegister
      * Register animal.
      * Specify the lambdas for animal.
      */
-    public static void Register<Animal>(get_id<Animal> gi, get_name<Animal> gn)
+    public static void Register<T>(get_id<T> gi, get_name<T> gn)
     {
         // Both dictionaries are created together, so checking one of them is enough.
         if (register_id == null)
@@ -27,19 +23,19 @@ class LambdaRegister
             register_id = new Dictionary<Type, object>();
             register_name = new Dictionary<Type, object>();
         }
-        register_id[typeof(Animal)] = gi;
+        register_id[typeof(T)] = gi;
         // Name and id delegates are stored under the same key so one Get returns a matching pair.
-        register_name[typeof(Animal)] = gn;
+        register_name[typeof(T)] = gn;
     }
     
     /*
      * Get lambdas for specified animal type.
      */
-    public static void Get<Animal>(out get_id<Animal> gi, out get_name<Animal> gn)
+    public static void Get<T>(out get_id<T> gi, out get_name<T> gn)
     {
         // A type that was never registered throws KeyNotFoundException; if no type was registered
         // at all the dictionary is still null.
-        gi = register_id[typeof(Animal)] as get_id<Animal>;
-        gn = register_name[typeof(Animal)] as get_name<Animal>;
+        gi = register_id[typeof(T)] as get_id<T>;
+        gn = register_name[typeof(T)] as get_name<T>;
     }
 }
