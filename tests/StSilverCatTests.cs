@@ -30,7 +30,7 @@ public class StSilverCatTests
     public void StartShowsTheFiveButtons()
     {
         MainPage page = Start();
-        Assert.Equal(Captions, Enumerable.Range(0, 5).Select(i => Button(page, i).Content));
+        Assert.Equal(Captions, Enumerable.Range(0, Captions.Length).Select(i => Button(page, i).Content));
     }
 
     [Theory]
@@ -77,7 +77,7 @@ public class StSilverCatTests
     public void ASecondClickStillLeavesSixItems()
     {
         MainPage page = Start();
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < Captions.Length; i++)
         {
             Host.Click(Button(page, i));
             Host.Click(Button(page, i));
